@@ -36,7 +36,7 @@ public class GameOverDialouge : MonoBehaviour {
 		levelFailText.SetActive(false);
 		// Finishing level N stores N+1 as the level to play next.
 		if (PlayerPrefs.GetString ("levelState") == "completed") {
-			int level=PlayerPrefs.GetInt("level");
+			int level=PlayerPrefs.GetInt(GameConstants.keyForLevel);
 			int unlockedLevel=level+1;
 
 			// After level 10 both values wrap to 1, so level 1 is stored next and UnlockedLevel
@@ -46,7 +46,7 @@ public class GameOverDialouge : MonoBehaviour {
 				unlockedLevel=1;
 			}
 			Debug.Log("incremented level:"+unlockedLevel+" Totoal Unlocked Levels:"+PlayerPrefs.GetInt("UnlockedLevel")+" current Level:"+level);
-			PlayerPrefs.SetInt("level",unlockedLevel);
+			PlayerPrefs.SetInt(GameConstants.keyForLevel,unlockedLevel);
 			Debug.Log("Setting Level number:"+unlockedLevel);
 			// UnlockedLevel only rises when the finished level is the highest one unlocked.
 			// Finishing 3 with UnlockedLevel 3 gives 4; finishing 2 with UnlockedLevel 5 leaves it

@@ -103,6 +103,7 @@ public class LevelManager : MonoBehaviour {
 	/// <param name="obj">Object.</param>
 	public void levelComplete(GameObject obj)
 	{
+		PlayerPrefs.SetString("levelState", "completed");
 		SuccessDialouge.SetActive(true);
 		levelTime.timeEnabled = false ;
 		vmgr.PauseCurrentVehical();
@@ -131,6 +132,7 @@ public class LevelManager : MonoBehaviour {
 		// On failure the manager stays alive, so the fail dialog can sit over the paused level.
 		Debug.Log("LevelManager--> failed : by :"+obj.name);
 		levelTime.timeEnabled = false ;
+		PlayerPrefs.SetString("levelState", "falied");
 		failDialouge.SetActive(true);
 		vmgr.PauseCurrentVehical();
 	}

@@ -53,7 +53,7 @@ public class LevelSelection : MonoBehaviour {
         }
         // The two branches switch the lock overlays and the start prompt with objective in
         // opposite ways. tapToStart and objectiveText are optional here.
-        if (!GameManager.instance.isCurrenLevelLocked()) {
+        if (GameManager.instance.isCurrenLevelLocked()) {
             lockedImage.gameObject.SetActive(true);
             lockedTextImage.gameObject.SetActive(true);
             if (tapToStart) {
@@ -118,5 +118,9 @@ public class LevelSelection : MonoBehaviour {
     }
 
     public void PlayGame() {
+        if (!GameManager.instance.isCurrenLevelLocked()) {
+            PlayerPrefs.SetInt(GameConstants.keyForLevel, GameManager.instance.Level);
+            Application.LoadLevel(2);
+        }
     }
 }

@@ -59,8 +59,8 @@ public class LevelSelectionScript : MonoBehaviour {
 			// Selection/Numbers/3".
 			number.GetComponent<Image>().sprite =(Sprite) Resources.Load("2D/Level Selection/Numbers/"+ levelNum,typeof(Sprite));
 		
-			// The choice is saved under the "level" key each time it changes.
-			PlayerPrefs.SetInt("level",levelNum);
+			// The choice is saved under GameConstants.keyForLevel each time it changes.
+			PlayerPrefs.SetInt(GameConstants.keyForLevel,levelNum);
 		}
 	}
 	
@@ -74,14 +74,14 @@ public class LevelSelectionScript : MonoBehaviour {
 			Debug.Log("Level Number "+ levelNum +" is Clicked ");
 			number.GetComponent<Image>().sprite =(Sprite) Resources.Load("2D/Level Selection/Numbers/"+ levelNum,typeof(Sprite));
 		
-			PlayerPrefs.SetInt("level",levelNum);
+			PlayerPrefs.SetInt(GameConstants.keyForLevel,levelNum);
 		}
 	}
 
 	void OnEnable()
 	{
 		// Each time the picker opens, the saved choice is reset to level 1.
-		PlayerPrefs.SetInt("level",1);
+		PlayerPrefs.SetInt(GameConstants.keyForLevel,1);
 		
 		// A missing key reads as 0. Seeding it with 1 keeps level 1 playable on the first run.
 		if(PlayerPrefs.GetInt("UnlockedLevel") == 0 )

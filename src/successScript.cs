@@ -17,7 +17,7 @@ public class successScript : MonoBehaviour
 
     /// <summary>
     /// Advances the saved level, wrapping after 10: 10 becomes 11, then 1. With no saved key GetInt
-    /// gives 0, so next is 1.
+    /// gives 0, so next is 1. Then the gameplay scene loads it.
     /// </summary>
     public void nextLevel(GameObject sender)
     {
@@ -28,6 +28,7 @@ public class successScript : MonoBehaviour
         }
         PlayerPrefs.SetInt(GameConstants.keyForLevel, num);
         PlayerPrefs.Save();
+        Application.LoadLevel(2);
     }
 
     private void OnEnable()
@@ -52,6 +53,10 @@ public class successScript : MonoBehaviour
         if (this.back)
         {
             this.back.TouchDown_Click_Event += new Action<GameObject>(this.backAction);
+        }
+        if (this.restart)
+        {
+            this.restart.TouchDown_Click_Event += new Action<GameObject>(this.restartaction);
         }
     }
 
