@@ -46,6 +46,7 @@ public static class Program {
 		}
 	}
 
+	// A scene root stays inactive until its scene is wired; a child is saved active or not.
 	static GameObject Make (string name, GameObject parent = null, bool active = true) {
 		GameObject obj = new GameObject (name);
 		obj.SetActive (false);
