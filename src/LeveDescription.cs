@@ -16,7 +16,7 @@ public class LeveDescription : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Levels 1-14 each have a goal text. Level 0 and levels above 14 match no case.
+	/// Levels 1-14 each have a goal text. Level 0 and levels above 14 get the general text.
 	/// </summary>
 	void setDescriptionForLevel(int level){
 		switch (level) {
@@ -65,8 +65,8 @@ public class LeveDescription : MonoBehaviour {
 			textMesh.text="Acheive by driving through circle in 2 minutes!";
 				break;
 		default:
+				textMesh.text="- Go to Bus Stops,\n- Hit All Check points,\n- Time is running out!";
 				break;
 		}
-		textMesh.text="- Go to Bus Stops,\n- Hit All Check points,\n- Time is running out!";
 	}
 }

@@ -74,7 +74,9 @@ public class LevelSelection : MonoBehaviour {
             }
         }
 
-        UpdateObjectiveText();
+        if (objectiveText) {
+            UpdateObjectiveText();
+        }
     }
 
     /// <summary>

@@ -80,8 +80,10 @@ public class LevelSelectionScript : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Each time the picker opens, the saved choice is reset to level 1.
+		// Each time the picker opens, the choice, its number and the saved choice are reset to level 1.
 		PlayerPrefs.SetInt(GameConstants.keyForLevel,1);
+		levelNum = 1;
+		number.GetComponent<Image>().sprite =(Sprite) Resources.Load("2D/Level Selection/Numbers/"+ levelNum,typeof(Sprite));
 		
 		// A missing key reads as 0. Seeding it with 1 keeps level 1 playable on the first run.
 		if(PlayerPrefs.GetInt("UnlockedLevel") == 0 )

@@ -19,6 +19,11 @@ public class StuntCamSwitcher : MonoBehaviour
 
     private void Update()
     {
+        // A time scale of 0 means the game is paused; leave it and the cameras until it resumes.
+        if (Time.timeScale == 0f)
+        {
+            return;
+        }
         this.speed = this.rmcc.Speed;
         this.height = this.rmcc.transform.position.y;
         // Both thresholds must be exceeded together; otherwise the normal camera returns at full

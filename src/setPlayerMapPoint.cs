@@ -13,8 +13,8 @@ public class setPlayerMapPoint : MonoBehaviour
         if (this.player)
         {
             base.transform.position = new Vector3(this.player.transform.position.x, base.transform.position.y, this.player.transform.position.z);
-            // Copies only the raw y quaternion component, keeping x, z and w from this marker.
-            base.transform.rotation = new Quaternion(base.transform.rotation.x, this.player.transform.rotation.y, base.transform.rotation.z, base.transform.rotation.w);
+            // Takes the player's heading (y angle), keeping this marker's own x and z angles.
+            base.transform.rotation = Quaternion.Euler(base.transform.eulerAngles.x, this.player.transform.eulerAngles.y, base.transform.eulerAngles.z);
         }
     }
 }

@@ -232,6 +232,10 @@ namespace UnityEngine {
 			get { return rotation * Vector3.forward; }
 		}
 
+		public Vector3 eulerAngles {
+			get { return rotation.Angles (); }
+		}
+
 		public int childCount {
 			get { return children.Count; }
 		}
@@ -586,6 +590,25 @@ namespace UnityEngine {
 
 		public static Quaternion identity {
 			get { return new Quaternion (0, 0, 0, 1); }
+		}
+
+		// Angles in degrees, applied about z, then x, then y.
+		public static Quaternion Euler (float x, float y, float z) {
+			double h = Math.PI / 360, cx = Math.Cos (x * h), sx = Math.Sin (x * h), cy = Math.Cos (y * h), sy = Math.Sin (y * h), cz = Math.Cos (z * h), sz = Math.Sin (z * h);
+			return new Quaternion ((float)(cy * sx * cz + sy * cx * sz), (float)(sy * cx * cz - cy * sx * sz), (float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
+		}
+
+		// The angles that Euler takes back, each in 0..360; straight up or down puts all turning in y.
+		internal Vector3 Angles () {
+			double sinX = Math.Clamp (2 * (w * x - y * z), -1, 1), ax = Math.Asin (sinX), ay, az = 0;
+			if (Math.Abs (sinX) < 0.99999) {
+				ay = Math.Atan2 (2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+				az = Math.Atan2 (2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+			} else {
+				ay = Math.Atan2 (2 * (w * y - x * z), 1 - 2 * (y * y + z * z));
+			}
+			Func<double, float> degrees = a => (float)((a * 180 / Math.PI + 360) % 360);
+			return new Vector3 (degrees (ax), degrees (ay), degrees (az));
 		}
 
 		public static Vector3 operator * (Quaternion rotation, Vector3 point) {

@@ -169,13 +169,14 @@ public class ControlTests : Scene {
 	public void MinimapFollowsThePlayer () {
 		Transform player = Make ().transform;
 		player.position = new Vector3 (3, 7, 4);
-		player.rotation = new Quaternion (0, 0.6f, 0, 0.8f);
+		player.rotation = new Quaternion (0, 0.7071068f, 0, 0.7071068f);
 		SetMapPos map = Add<SetMapPos> (m => { m.player = player; m.transform.position = new Vector3 (0, 50, 0); });
-		setPlayerMapPoint point = Add<setPlayerMapPoint> (p => p.player = player);
+		setPlayerMapPoint point = Add<setPlayerMapPoint> (p => { p.player = player; p.transform.rotation = new Quaternion (0.7071068f, 0, 0, 0.7071068f); });
 		Frames (1);
 		Assert.Equal (new Vector3 (3, 50, 4), map.transform.position);
 		Assert.Equal (new Vector3 (3, 0, 4), point.transform.position);
-		Assert.Equal (new Quaternion (0, 0.6f, 0, 1), point.transform.rotation);
+		Quaternion turned = point.transform.rotation;
+		Assert.Equal (new[] { 0.5, 0.5, -0.5, 0.5 }, new[] { turned.x, turned.y, turned.z, turned.w }.Select (v => System.Math.Round (v, 4)));
 	}
 
 	[Fact]
@@ -202,6 +203,9 @@ public class ControlTests : Scene {
 			Assert.Equal (new[] { !stunt, stunt }, Active (switcher.cam1, switcher.cam2));
 			Assert.Equal (stunt ? 0.5f : 1, Time.timeScale);
 		}
+		Time.timeScale = 0;
+		Frames (1);
+		Assert.Equal (0, Time.timeScale);
 	}
 
 	[Fact]

@@ -220,7 +220,11 @@ public class LevelTests : Scene {
 			picker.Next_Level ();
 		}
 		Assert.Equal (10, PlayerPrefs.GetInt (GameConstants.keyForLevel));
-		Application.LoadLevel (1);
+		picker.gameObject.SetActive (false);
+		picker.gameObject.SetActive (true);
+		Assert.Equal ("2D/Level Selection/Numbers/1", picker.number.GetComponent<Image> ().sprite.name);
+		picker.Play ();
+		Assert.Equal (2, Application.loadedLevel);
 		picker = Picker ();
 		Input.SetKey (KeyCode.Escape, true);
 		Frames (1);
@@ -285,7 +289,7 @@ public class LevelTests : Scene {
 		PlayerPrefs.SetInt (GameConstants.keyForLevel, 3);
 		LeveDescription description = Add<LeveDescription> (d => d.textMesh = d.gameObject.AddComponent<TextMesh> ());
 		Frames (1);
-		Assert.Equal ("- Go to Bus Stops,\n- Hit All Check points,\n- Time is running out!", description.textMesh.text);
+		Assert.Equal ("Hit All circles in given Time!", description.textMesh.text);
 	}
 
 	[Fact]
