@@ -17,7 +17,7 @@ public class BlastOnClollisionWithPlayer : MonoBehaviour
 
     private void OnCollisionEnter(Collision coll)
     {
-        Debug.Log(string.Concat(new object[] { "Collided with object(tag): ", coll.collider.tag, " and name: ", coll.collider.name }));
+        Debug.Log("Collided with object(tag): " + coll.collider.tag + " and name: " + coll.collider.name);
         // Only colliders tagged Player trigger the blast; other hits are just logged.
         if (coll.collider.tag == "Player")
         {

@@ -15,15 +15,14 @@ public class BulletHitDetection : MonoBehaviour
     {
         this.ray.origin = base.transform.position;
         this.ray.direction = base.transform.forward;
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
         // Probes 1 unit along the bullet's forward direction each frame.
         if (Physics.Raycast(this.ray, out hit, 1f))
         {
             bool flag = false;
-            string[] strArray = this.bulletHitTags;
-            for (int i = 0; i < strArray.Length; i++)
+            for (int i = 0; i < this.bulletHitTags.Length; i++)
             {
-                if (strArray[i] == hit.collider.tag)
+                if (this.bulletHitTags[i] == hit.collider.tag)
                 {
                     flag = true;
                 }

@@ -84,35 +84,35 @@ public class LevelSelection : MonoBehaviour {
     /// level leaves the previous text.
     /// </summary>
     void UpdateObjectiveText() {
-        switch ((GameManager.instance.Level)) {
-            case (1):
+        switch (GameManager.instance.Level) {
+            case 1:
                 objectiveText.text = "Destroy 2 Enemies";
                 break;
-            case (2):
+            case 2:
                 objectiveText.text = "Destroy 2 Enemies";
                 break;
-            case (3):
+            case 3:
                 objectiveText.text = "Destroy 3 Enemies";
                 break;
-            case (4):
+            case 4:
                 objectiveText.text = "Destroy 3 Enemies";
                 break;
-            case (5):
+            case 5:
                 objectiveText.text = "Destroy 4 Enemies";
                 break;
-            case (6):
+            case 6:
                 objectiveText.text = "Destroy 4 Enemies";
                 break;
-            case (7):
+            case 7:
                 objectiveText.text = "Destroy 4 Enemies";
                 break;
-            case (8):
+            case 8:
                 objectiveText.text = "Destroy 5 Enemies";
                 break;
-            case (9):
+            case 9:
                 objectiveText.text = "Destroy 5 Enemies";
                 break;
-            case (10):
+            case 10:
                 objectiveText.text = "Destroy 5 Enemies";
                 break;
 

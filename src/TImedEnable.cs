@@ -18,8 +18,7 @@ public class TImedEnable : MonoBehaviour
         yield return new WaitForSeconds(time);
         for (int index = 0; index < this.objects.Length; index++)
         {
-            GameObject obj = this.objects[index];
-            obj.SetActive(true);
+            this.objects[index].SetActive(true);
         }
     }
 }

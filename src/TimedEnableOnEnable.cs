@@ -20,8 +20,7 @@ public class TimedEnableOnEnable : MonoBehaviour
         yield return new WaitForSeconds(time);
         for (int index = 0; index < this.objects.Length; index++)
         {
-            GameObject obj = this.objects[index];
-            obj.SetActive(true);
+            this.objects[index].SetActive(true);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -34,11 +33,11 @@ public class failScript : MonoBehaviour
         // Buttons are optional; only assigned ones get handlers.
         if (this.restart)
         {
-            this.restart.TouchDown_Click_Event += new Action<GameObject>(this.restartAction);
+            this.restart.TouchDown_Click_Event += this.restartAction;
         }
         if (this.back)
         {
-            this.back.TouchDown_Click_Event += new Action<GameObject>(this.backAction);
+            this.back.TouchDown_Click_Event += this.backAction;
         }
     }
 

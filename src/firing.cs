@@ -10,7 +10,7 @@ public class firing : MonoBehaviour
     public void fire()
     {
         // Spawns the projectile at startposition's pose; the A key also calls this.
-        Rigidbody rigidbody = UnityEngine.Object.Instantiate(this.projectile, this.startposition.transform.position, this.startposition.transform.rotation) as Rigidbody;
+        UnityEngine.Object.Instantiate(this.projectile, this.startposition.transform.position, this.startposition.transform.rotation);
     }
 
     private void Start()

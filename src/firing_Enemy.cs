@@ -21,7 +21,7 @@ public class firing_Enemy : MonoBehaviour
 
     public void fire()
     {
-        Rigidbody rigidbody = UnityEngine.Object.Instantiate(this.projectile, this.startposition.transform.position, this.startposition.transform.rotation) as Rigidbody;
+        UnityEngine.Object.Instantiate(this.projectile, this.startposition.transform.position, this.startposition.transform.rotation);
     }
 
     private void Start()

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -48,15 +47,15 @@ public class successScript : MonoBehaviour
     {
         if (this.next)
         {
-            this.next.TouchDown_Click_Event += new Action<GameObject>(this.nextLevel);
+            this.next.TouchDown_Click_Event += this.nextLevel;
         }
         if (this.back)
         {
-            this.back.TouchDown_Click_Event += new Action<GameObject>(this.backAction);
+            this.back.TouchDown_Click_Event += this.backAction;
         }
         if (this.restart)
         {
-            this.restart.TouchDown_Click_Event += new Action<GameObject>(this.restartaction);
+            this.restart.TouchDown_Click_Event += this.restartaction;
         }
     }
 
