@@ -19,16 +19,16 @@ public class BulletHitDetection : MonoBehaviour
         // Probes 1 unit along the bullet's forward direction each frame.
         if (Physics.Raycast(this.ray, out hit, 1f))
         {
-            bool flag = false;
+            bool validTag = false;
             for (int i = 0; i < this.bulletHitTags.Length; i++)
             {
                 if (this.bulletHitTags[i] == hit.collider.tag)
                 {
-                    flag = true;
+                    validTag = true;
                 }
             }
             // Only listed tags count; other hits leave the bullet alive.
-            if (flag)
+            if (validTag)
             {
                 Debug.Log("Valid Hit");
                 // Targets without a BulletHit method are ignored without raising an error.

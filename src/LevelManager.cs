@@ -9,7 +9,7 @@ using System;
 public class LevelManager : MonoBehaviour {
 
 	//holds the state of level if completed or not
-	bool com;
+	bool completed;
 	//array of available levels
 	public GameObject[] levels;
 	//holds reference for failed dialouge gameobject
@@ -64,9 +64,9 @@ public class LevelManager : MonoBehaviour {
 	{
 		// The stored number is 1-based, so level 1 maps to levels[0]. It must be between 1 and the
 		// child count.
-		int num = PlayerPrefs.GetInt(GameConstants.keyForLevel) ;
-		Debug.Log("activating level number:"+num);
-		currentLevel = levels[num-1] ;
+		int level = PlayerPrefs.GetInt(GameConstants.keyForLevel) ;
+		Debug.Log("activating level number:"+level);
+		currentLevel = levels[level-1] ;
 		currentLevel.SetActive(true);
 	}
 
@@ -114,7 +114,7 @@ public class LevelManager : MonoBehaviour {
 
 	void succ()
 	{
-		com = false ;
+		completed = false ;
 		SuccessDialouge.SetActive(true);
 		levelTime.timeEnabled = false ;
 		vmgr.PauseCurrentVehical();

@@ -41,15 +41,15 @@ public class LevelSelection : MonoBehaviour {
         Debug.Log("<color=red>" + GameManager.instance.Level + "</color>" + "--" + "<color=blue>" +
                   GameManager.instance.UnlockedLevel + "</color>");
         // Levels count from 1 and the sprite arrays from 0, so level 1 uses index 0.
-        var tmpLevel = GameManager.instance.Level - 1;
+        var levelIndex = GameManager.instance.Level - 1;
         // If a level has no picture, the previous sprite stays on screen.
-        if (levelImages.Length > tmpLevel) {
-            levelImage.sprite = levelImages[tmpLevel];
+        if (levelImages.Length > levelIndex) {
+            levelImage.sprite = levelImages[levelIndex];
         }
         // Unity objects test false when null or destroyed, so an empty slot keeps the current text
         // sprite.
-        if (levelTextImage && levelTextImages[tmpLevel]) {
-            levelTextImage.sprite = levelTextImages[tmpLevel];
+        if (levelTextImage && levelTextImages[levelIndex]) {
+            levelTextImage.sprite = levelTextImages[levelIndex];
         }
         // The two branches switch the lock overlays and the start prompt with objective in
         // opposite ways. tapToStart and objectiveText are optional here.

@@ -130,9 +130,9 @@ public class LevelSelectionScript : MonoBehaviour {
 		}
 	}
 	
-	void unlockLevels(int num)
+	void unlockLevels(int unlockedLevel)
 	{
-		for(int i = 0; i < num; i++)
+		for(int i = 0; i < unlockedLevel; i++)
 		{
 		}
 	}

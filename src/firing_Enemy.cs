@@ -12,11 +12,11 @@ public class firing_Enemy : MonoBehaviour
     /// Fires every 3 scaled seconds by restarting itself; first shot comes 3 seconds after Start,
     /// and it stops when deactivated.
     /// </summary>
-    private IEnumerator Fade()
+    private IEnumerator FireRepeatedly()
     {
         yield return new WaitForSeconds(3f);
         this.fire();
-        base.StartCoroutine("Fade");
+        base.StartCoroutine("FireRepeatedly");
     }
 
     public void fire()
@@ -26,7 +26,7 @@ public class firing_Enemy : MonoBehaviour
 
     private void Start()
     {
-        base.StartCoroutine("Fade");
+        base.StartCoroutine("FireRepeatedly");
     }
 
     private void Update()

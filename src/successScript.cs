@@ -20,12 +20,12 @@ public class successScript : MonoBehaviour
     /// </summary>
     public void nextLevel(GameObject sender)
     {
-        int num = PlayerPrefs.GetInt(GameConstants.keyForLevel) + 1;
-        if (num > 10)
+        int level = PlayerPrefs.GetInt(GameConstants.keyForLevel) + 1;
+        if (level > 10)
         {
-            num = 1;
+            level = 1;
         }
-        PlayerPrefs.SetInt(GameConstants.keyForLevel, num);
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, level);
         PlayerPrefs.Save();
         Application.LoadLevel(2);
     }
